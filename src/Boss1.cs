@@ -1,0 +1,4 @@
+public class Boss1 : BossBase
+{
+    public bool isAtkCharge;
+}

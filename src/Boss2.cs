@@ -1,0 +1,4 @@
+public class Boss2 : BossBase
+{
+    public bool move = true;
+}
