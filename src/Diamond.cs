@@ -1,0 +1,7 @@
+public class Diamond
+{
+    public static void setDiamond(int num)
+    {
+        GameData.diamond = num;
+    }
+}

@@ -1,0 +1,7 @@
+public class Gold
+{
+    public static void setGold(int num)
+    {
+        GameData.gold = num;
+    }
+}
