@@ -27,8 +27,7 @@ public class BossAtkBox : MonoBehaviour
             }
             if (parent.GetComponent<Boss1>() != null)
             {
-                Boss1 boss1 = transform.parent.GetComponent<Boss1>();
-                boss1.isAtkCharge = false;
+                transform.parent.GetComponent<Boss1>().isAtkCharge = false;
             }
             // The BossBase that supplies the attack value may sit on the parent or on the
             // grandparent.
